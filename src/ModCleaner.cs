@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace Cleaner_BTD6
 {
@@ -47,10 +48,10 @@ namespace Cleaner_BTD6
             if (fileInfo.Extension.Equals(".dll", comp))
             {
                 // guess if its a dll related to btd6 modding
-                var name = fileInfo.Name.ToLower();
-                // Any lowercase substring match flags the file, so any dll whose name merely
-                // contains "rate" or "hot" is deleted too.
-                if (name.Contains("mod") || name.Contains("cheat") || name.Contains("speed") || name.Contains("hack") || name.Contains("rate") || name.Contains("nkhook") || name.Contains("hot"))
+                var name = fileInfo.Name;
+                // A keyword flags the file only as a whole word of its name (FireRate, Mod_Helper),
+                // in any case and maybe plural, so CoreModule or burst_generated stay.
+                if (Regex.IsMatch(name, @"(?:(?<![A-Za-z])|(?=[A-Z]))(?i:mod|cheat|speed|hack|rate|nkhook|hot)s?(?![a-z])"))
                 {
                     return true;
                 }

@@ -28,12 +28,12 @@ namespace Cleaner_BTD6.Tests
         {
             File.Delete("steam.log");
             var game = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Mods")).Parent.FullName;
-            foreach (var file in new[] { "Mods/a.dll", "NKHook6.DLL", "x.btd6mod", "GameAssembly.dll", "BloonsTD6.exe" })
+            foreach (var file in new[] { "Mods/a.dll", "NKHook6.DLL", "FireRate.dll", "x.btd6mod", "lib_burst_generated.dll", "UnityEngine.CoreModule.dll" })
                 File.WriteAllText(Path.Combine(game, file), "");
 
             Program.Main(new[] { "REPAIR", "GamePath=\"" + game + "\"", "steampath=" + SteamPath });
 
-            Assert.Equal(new[] { "BloonsTD6.exe", "GameAssembly.dll" }, Directory.GetFileSystemEntries(game).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "lib_burst_generated.dll", "UnityEngine.CoreModule.dll" }, Directory.GetFileSystemEntries(game).Select(Path.GetFileName).OrderBy(n => n));
             Assert.Equal("steam://validate/960090\n", SteamLog());
             Assert.Throws<ArgumentException>(() => Program.Main(new[] { "repair" }));
         }
