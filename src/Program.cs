@@ -21,7 +21,7 @@ namespace Cleaner_BTD6
             Localization.Initialize();
 
             // Clean modded stuff
-            ModCleaner.Run(runSettings.GetValue(appSettings.PathVariables.Steam.GameInstallPath, (string)null, false)?.Trim('\"'));
+            ModCleaner.Run(runSettings.GetValue(appSettings.PathVariables.Steam.GameInstallPath, null, false)?.Trim('\"'));
 
             // If game was run with "repair" argument, only repair
             if (runSettings.HasFlag("repair"))
